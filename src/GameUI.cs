@@ -165,6 +165,11 @@ public class GameUI : MonoBehaviour
 		
 		musicToggle.isOn =(PlayerPrefs.GetInt("MusicActive") == 0)? true: false;
 		Music.mute = (PlayerPrefs.GetInt("MusicActive") == 0)? false: true;
+
+		foreach(GameObject target in GameObject.FindGameObjectsWithTag("Target")){
+			TargetListObject.Add(target.transform);
+			TargetList.Add(target.GetComponent<TriggerTarget>().marker);
+		}
 	
 	}
 
@@ -172,7 +177,7 @@ public class GameUI : MonoBehaviour
 	
 	Vector3 objectPos = go.transform.position; //target position object 1
 		
-		Vector3 fwd = transform.position; //vehicle position
+		Vector3 fwd = GetCurrentVehicleTransform().position; //vehicle position
 	
 		//get angle for horizontal plane only
 		objectPos.y = 0;
@@ -180,11 +185,11 @@ public class GameUI : MonoBehaviour
 	
 	float actualDist = Vector3.Distance (fwd, objectPos); //distance between target 1 and vehicle
 	
-	var x     = transform.position.x - objectPos.x;
-	var y     = transform.position.z - objectPos.z;
+	var x     = GetCurrentVehicleTransform().position.x - objectPos.x;
+	var y     = GetCurrentVehicleTransform().position.z - objectPos.z;
 	
 	// Subtracting the yaw makes the marker relative to the current heading.
-	var angle =  Mathf.Atan2(x, y) * Mathf.Rad2Deg - 270 - transform.eulerAngles.y;
+	var angle =  Mathf.Atan2(x, y) * Mathf.Rad2Deg - 270 - GetCurrentVehicleTransform().eulerAngles.y;
 	
 	// For 300 units the scale is 300 * 0.45 / 0.93 * 0.15, about 21.8, before dividing by ratio.
 	float NewX     =  (actualDist * Mathf.Cos(angle*Mathf.Deg2Rad))*0.45f/0.93f;
