@@ -17,6 +17,10 @@ public class Level
 		}
 	}
 
+	public static Vector2 Marker(GameObject target){
+		return target.GetComponent<TriggerTarget>().marker.rectTransform.anchoredPosition;
+	}
+
 	// Level 1 is this one; 0 is the menu.
 	public static GameUI Load(){
 		Application.LoadLevel(1);
@@ -54,7 +58,7 @@ public class Level
 			Send("Update");
 			var line = "car at z " + z + ", markers";
 			foreach(var target in GameObject.FindGameObjectsWithTag("Target")){
-				var m = target.GetComponent<TriggerTarget>().marker.rectTransform.anchoredPosition;
+				var m = Marker(target);
 				line += string.Format(" ({0:0.0}, {1:0.0})", m.x, m.y);
 			}
 			System.Console.WriteLine(line + ", targets passed " + ui.GetCurrentTarget() + "/" + ui.GetMaxTarget());

@@ -13,7 +13,7 @@ public class GameUITests
 	}
 
 	static Vector2 Marker(int target){
-		return GameObject.FindGameObjectsWithTag("Target")[target].GetComponent<TriggerTarget>().marker.rectTransform.anchoredPosition;
+		return Level.Marker(GameObject.FindGameObjectsWithTag("Target")[target]);
 	}
 
 	static void Enter(GameObject go){
