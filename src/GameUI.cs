@@ -177,13 +177,13 @@ public class GameUI : MonoBehaviour
 	
 	Vector3 objectPos = go.transform.position; //target position object 1
 		
-		Vector3 fwd = GetCurrentVehicleTransform().position; //vehicle position
+		Vector3 vehiclePos = GetCurrentVehicleTransform().position; //vehicle position
 	
 		//get angle for horizontal plane only
 		objectPos.y = 0;
-		fwd.y = 0;
+		vehiclePos.y = 0;
 	
-	float actualDist = Vector3.Distance (fwd, objectPos); //distance between target 1 and vehicle
+	float actualDist = Vector3.Distance (vehiclePos, objectPos); //distance between target 1 and vehicle
 	
 	var x     = GetCurrentVehicleTransform().position.x - objectPos.x;
 	var y     = GetCurrentVehicleTransform().position.z - objectPos.z;
